@@ -237,7 +237,6 @@ public class ghostBirth : MonoBehaviour
 			}
 			if(patikra4 == 2)
 			{
-			// This purple branch leaves the Respawn components as they are.
 			purple.GetComponent<ghostMove2>().enabled = true;
 			purple2.GetComponent<ghostMove2>().enabled = true;
 			purple3.GetComponent<ghostMove2>().enabled = true;
@@ -245,10 +244,12 @@ public class ghostBirth : MonoBehaviour
 			purple2.GetComponent<SpriteRenderer>().enabled = false;
 			purple3.GetComponent<SpriteRenderer>().enabled = false;
 			purple.GetComponent<CircleCollider2D>().enabled = true;
+			purple.GetComponent<Respawn>().enabled = false;
+			purple2.GetComponent<Respawn>().enabled = false;
+			purple3.GetComponent<Respawn>().enabled = false;
 			}
 			if(patikra4 == 3)
 			{
-			// This purple branch also leaves the Respawn components as they are.
 			purple.GetComponent<ghostMove3>().enabled = true;
 			purple2.GetComponent<ghostMove3>().enabled = true;
 			purple3.GetComponent<ghostMove3>().enabled = true;
@@ -256,6 +257,9 @@ public class ghostBirth : MonoBehaviour
 			purple2.GetComponent<SpriteRenderer>().enabled = false;
 			purple3.GetComponent<SpriteRenderer>().enabled = false;
 			purple.GetComponent<CircleCollider2D>().enabled = true;
+			purple.GetComponent<Respawn>().enabled = false;
+			purple2.GetComponent<Respawn>().enabled = false;
+			purple3.GetComponent<Respawn>().enabled = false;
 			}
 			if(patikra4 == 4)
 			{

@@ -63,26 +63,37 @@ public class GhostTests
         for (int i = 0; i < 3; i++) Assert.Equal(before[i] - 2, Distance(trio[i], home.gameObject), 3);
     }
 
-    [Fact]
-    public void AtHomeADeadGhostRevivesWithTheNextPattern()
+    [Theory]
+    [InlineData("red")]
+    [InlineData("purple")]
+    public void AtHomeADeadGhostRevivesWithTheNextPatternAndPatrols(string colour)
     {
         Level(1);
         var home = Find<ghostBirth>();
-        var trio = new[] { home.red, home.red2, home.red3 };
+        var trio = colour == "red" ? new[] { home.red, home.red2, home.red3 } : new[] { home.purple, home.purple2, home.purple3 };
 
-        EatPowerPellet();
-        Touch(home.red2, Player);
-        Run(200);
-        Assert.True(Shown(home.red) && home.red.GetComponent<CircleCollider2D>().enabled);
-        Assert.False(Shown(home.red3));
+        EatAndWaitForRevival(trio);
+        Assert.True(trio[0].GetComponent<CircleCollider2D>().enabled);
+        Assert.False(Shown(trio[2]));
         Assert.All(trio, g => Assert.True(g.GetComponent<ghostMove1>().enabled));
         Assert.All(trio, g => Assert.False(g.GetComponent<Respawn>().enabled));
-        Assert.True(Distance(home.red, home.gameObject) > 5);
+        Run(20);
+        Assert.True(Distance(trio[0], home.gameObject) > 5);
 
-        EatPowerPellet();
-        Touch(home.red2, Player);
-        Run(200);
+        EatAndWaitForRevival(trio);
         Assert.All(trio, g => Assert.True(g.GetComponent<ghostMove2>().enabled));
+        Assert.All(trio, g => Assert.False(g.GetComponent<Respawn>().enabled));
+        Vector2 next = trio[0].GetComponent<ghostMove2>().waypoints[1].position;
+        Assert.Contains(Enumerable.Range(0, 120).Select(_ => { Run(1); return At(trio[0]); }).ToList(), p => p == next);
+    }
+
+    /// <summary>Eats the ghost blue, then runs until its eyes reach home and it shows again.</summary>
+    static void EatAndWaitForRevival(GameObject[] trio)
+    {
+        EatPowerPellet();
+        Touch(trio[1], Player);
+        for (int frame = 0; frame < 300 && !Shown(trio[0]); frame++) Run(1);
+        Assert.True(Shown(trio[0]));
     }
 
     [Fact]
