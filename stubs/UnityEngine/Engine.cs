@@ -11,7 +11,7 @@ namespace UnityEngine
     /// <summary>Runs the scene for the host, one frame of 0.02 s of real time at a call.</summary>
     public static class Engine
     {
-        public const float frameTime = 0.02f;
+        internal const float frameTime = 0.02f;
         internal static double realTime, time, fixedTime;
         internal static long frame;
         internal static bool building;
@@ -40,12 +40,11 @@ namespace UnityEngine
             }
             Send("Update");
             foreach (var r in routines.ToArray())
-                if (r.frame < frame && Due(r.due) && routines.Contains(r)) Step(r);
+                if (r.frame < frame && Due(r.due)) Step(r);
             foreach (var d in destroys.ToArray())
                 if (Due(d.due))
                 {
                     destroys.Remove(d);
-                    d.obj.destroyed = true;
                     GameObject.all.Remove(d.obj);
                     routines.RemoveAll(r => r.owner.gameObject == d.obj);
                 }
@@ -86,7 +85,7 @@ namespace UnityEngine
         {
             foreach (var o in GameObject.all.ToArray())
                 foreach (var b in Behaviours(o))
-                    if (o.activeSelf && !o.destroyed && b.enabled)
+                    if (o.activeSelf && b.enabled)
                     {
                         if (!b.started)
                         {

@@ -21,7 +21,6 @@ namespace UnityEngine
         /// <summary>The live objects of the scene, in the order they were made (for the host).</summary>
         public static readonly List<GameObject> all = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
-        internal bool destroyed;
         public string name;
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
