@@ -145,14 +145,13 @@ public static class Scenes
                 collider.enabled = k != 1;
                 o.AddComponent<Rigidbody2D>();
                 o.AddComponent<Animator>();
+                o.AddComponent<ghostAnim>();
                 o.AddComponent<ghostMove>().waypoints = waypoints;
                 foreach (var move in new MonoBehaviour[] { o.AddComponent<ghostMove1>(), o.AddComponent<ghostMove2>(), o.AddComponent<ghostMove3>(), o.AddComponent<ghostMove4>() })
                 {
                     ((dynamic)move).waypoints = waypoints;
                     move.enabled = false;
                 }
-                // After the movers, so that it hands on the heading that this ghost's mover has just set.
-                o.AddComponent<ghostAnim>();
                 var respawn = o.AddComponent<Respawn>();
                 respawn.waypoint = home.transform;
                 respawn.enabled = false;

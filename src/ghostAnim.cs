@@ -7,11 +7,10 @@ using UnityEngine;
 	public class ghostAnim : MonoBehaviour 
 	{
     /// <summary>
-    /// These are static, so every animated ghost reads the same heading. It is the one written by
-    /// whichever mover ran last in the step.
+    /// This ghost's heading, written by its mover.
     /// </summary>
-    public static float dir1;
-    public static float dir2;
+    public float dir1;
+    public float dir2;
 
     void FixedUpdate()
 	{

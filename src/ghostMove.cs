@@ -34,9 +34,7 @@ public class ghostMove : MonoBehaviour
         // animacijos
 
         Vector2 dir = waypoints[cur].position - transform.position;
-        // Writing to the shared statics means the last ghost to update sets the heading for all of
-        // them.
-        ghostAnim.dir1 = dir.x;
-        ghostAnim.dir2 = dir.y;
+        GetComponent<ghostAnim>().dir1 = dir.x;
+        GetComponent<ghostAnim>().dir2 = dir.y;
     }
 }

@@ -29,7 +29,7 @@ public class ghostMove3 : MonoBehaviour
         // animacijos
 
         Vector2 dir = waypoints[cur].position - transform.position;
-        ghostAnim.dir1 = dir.x;
-        ghostAnim.dir2 = dir.y;
+        GetComponent<ghostAnim>().dir1 = dir.x;
+        GetComponent<ghostAnim>().dir2 = dir.y;
     }
 }

@@ -137,6 +137,20 @@ public class GhostTests
                 Assert.True(animator.GetFloat("DirY") < 0 && animator.GetFloat("DirX") == 0);
         }
         Assert.Equal(new[] { corners[1], corners[2], corners[3], corners[0], corners[1] }, visited);
+
+        // Revived, red heads another way than the others; each ghost shows its own heading.
+        var home = Find<ghostBirth>();
+        EatAndWaitForRevival(new[] { red, home.red2, home.red3 });
+        var ghosts = new[] { red, home.blue, home.yellow, home.purple };
+        Run(1);
+        var from = ghosts.Select(At).ToArray();
+        Run(1);
+        for (int g = 0; g < 4; g++)
+        {
+            var heading = ghosts[g].GetComponent<Animator>();
+            Assert.Equal(System.Math.Sign(At(ghosts[g]).x - from[g].x), System.Math.Sign(heading.GetFloat("DirX")));
+            Assert.Equal(System.Math.Sign(At(ghosts[g]).y - from[g].y), System.Math.Sign(heading.GetFloat("DirY")));
+        }
     }
 
     static MonoBehaviour[] Movers(GameObject o) => new MonoBehaviour[]
