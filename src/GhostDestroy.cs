@@ -2,40 +2,40 @@ using UnityEngine;
 
 public class GhostDestroy : MonoBehaviour {
 
-    int kazkas;
+    int timesEaten;
     public AudioSource ghostdeath;
     public GameObject ghost1;
     public GameObject DeadGhost;
 
     /// <summary>
-    /// Each hit by "pacman" raises kazkas, and the count picks which ghostMove variant to disable
-    /// on this ghost, ghost1 and DeadGhost; hits beyond four disable no movement script.
+    /// Each hit by "pacman" raises timesEaten, and the count picks which ghostMove variant to
+    /// disable on this ghost, ghost1 and DeadGhost; hits beyond four disable no movement script.
     /// </summary>
     void OnTriggerEnter2D(Collider2D co)
     {
         if(co.name == "pacman")
         {
             ghostdeath.Play();
-            kazkas++;
-            if(kazkas == 1)
+            timesEaten++;
+            if(timesEaten == 1)
             {
                 GetComponent<ghostMove>().enabled = false;
                 ghost1.GetComponent<ghostMove>().enabled = false;
                 DeadGhost.GetComponent<ghostMove>().enabled = false;
             }
-            if (kazkas == 2)
+            if (timesEaten == 2)
             {
                 GetComponent<ghostMove1>().enabled = false;
                 ghost1.GetComponent<ghostMove1>().enabled = false;
                 DeadGhost.GetComponent<ghostMove1>().enabled = false;
             }
-            if(kazkas == 3)
+            if(timesEaten == 3)
             {
                 GetComponent<ghostMove2>().enabled = false;
                 ghost1.GetComponent<ghostMove2>().enabled = false;
                 DeadGhost.GetComponent<ghostMove2>().enabled = false;
             }
-            if(kazkas == 4)
+            if(timesEaten == 4)
             {
                 GetComponent<ghostMove3>().enabled = false;
                 ghost1.GetComponent<ghostMove3>().enabled = false;
