@@ -10,10 +10,10 @@ public class ghostBirth : MonoBehaviour
 {
 	//purkiausint 4 identiski prefabai susideda is trijų dalių ir tokiu budu kuriamas vienas enemy.
 
-	private int patikra1;
-	private int patikra2;
-	private int patikra3;
-	private int patikra4;
+	private int redRevivals;
+	private int blueRevivals;
+	private int yellowRevivals;
+	private int purpleRevivals;
 	public GameObject red;
 	public GameObject blue;
 	public GameObject yellow;
@@ -28,7 +28,7 @@ public class ghostBirth : MonoBehaviour
 	public GameObject purple3;
 	
 	
-		//Jie ima judeti kai mes palieciame kolaiderius ant scenos, tada konteris (patikra) padidėja ir ispildomi konteriu if'ai. Jei tik viena trigeris buvo palieistas, tinka if atveju patikra = 1, per du kai palietimai - patikra = 2, o jei keturi trigeriai palieisti, tada ispildoma viskas, kas yra if = 4 atveju. Objektai nesunaikinami pro zaidimo vyksma, o tik pasidaro nematomi.
+		//Jie ima judeti kai mes palieciame kolaiderius ant scenos, tada konteris (redRevivals ir kt.) padidėja ir ispildomi konteriu if'ai. Jei tik viena trigeris buvo palieistas, tinka if atveju redRevivals = 1, per du kai palietimai - redRevivals = 2, o jei keturi trigeriai palieisti, tada ispildoma viskas, kas yra if = 4 atveju. Objektai nesunaikinami pro zaidimo vyksma, o tik pasidaro nematomi.
 	void OnTriggerEnter2D(Collider2D other)
 	{	
 
@@ -40,8 +40,8 @@ public class ghostBirth : MonoBehaviour
 		{
 			// The counter keeps rising after 4. From the fifth touch on, no branch matches and the
 			// trio keeps whatever was switched on last.
-			patikra1 = patikra1 + 1;
-			if(patikra1 == 1)
+			redRevivals = redRevivals + 1;
+			if(redRevivals == 1)
 			{
 			// All three objects get the mover, so the hidden two travel the same waypoints as the
 			// shown one and stay in step with it.
@@ -59,7 +59,7 @@ public class ghostBirth : MonoBehaviour
 			red2.GetComponent<Respawn>().enabled = false;
 			red3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra1 == 2)
+			if(redRevivals == 2)
 			{
 			// The mover enabled by an earlier touch is not switched off here, so after several
 			// touches more than one ghostMove component can be active on the same object.
@@ -74,7 +74,7 @@ public class ghostBirth : MonoBehaviour
 			red2.GetComponent<Respawn>().enabled = false;
 			red3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra1 == 3)
+			if(redRevivals == 3)
 			{
 			red.GetComponent<ghostMove3>().enabled = true;
 			red2.GetComponent<ghostMove3>().enabled = true;
@@ -87,7 +87,7 @@ public class ghostBirth : MonoBehaviour
 			red2.GetComponent<Respawn>().enabled = false;
 			red3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra1 == 4)
+			if(redRevivals == 4)
 			{
 			red.GetComponent<ghostMove4>().enabled = true;
 			red2.GetComponent<ghostMove4>().enabled = true;
@@ -105,8 +105,8 @@ public class ghostBirth : MonoBehaviour
 		// Blue follows the same scheme as red, with its own counter.
 		if(other.CompareTag("blue"))
 		{
-			patikra2 = patikra2 + 1;
-			if(patikra2 == 1)
+			blueRevivals = blueRevivals + 1;
+			if(blueRevivals == 1)
 			{
 			blue.GetComponent<ghostMove1>().enabled = true;
 			blue2.GetComponent<ghostMove1>().enabled = true;
@@ -119,7 +119,7 @@ public class ghostBirth : MonoBehaviour
 			blue2.GetComponent<Respawn>().enabled = false;
 			blue3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra2 == 2)
+			if(blueRevivals == 2)
 			{
 			blue.GetComponent<ghostMove2>().enabled = true;
 			blue2.GetComponent<ghostMove2>().enabled = true;
@@ -132,7 +132,7 @@ public class ghostBirth : MonoBehaviour
 			blue2.GetComponent<Respawn>().enabled = false;
 			blue3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra2 == 3)
+			if(blueRevivals == 3)
 			{
 			blue.GetComponent<ghostMove3>().enabled = true;
 			blue2.GetComponent<ghostMove3>().enabled = true;
@@ -145,7 +145,7 @@ public class ghostBirth : MonoBehaviour
 			blue2.GetComponent<Respawn>().enabled = false;
 			blue3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra2 == 4)
+			if(blueRevivals == 4)
 			{
 			blue.GetComponent<ghostMove4>().enabled = true;
 			blue2.GetComponent<ghostMove4>().enabled = true;
@@ -163,8 +163,8 @@ public class ghostBirth : MonoBehaviour
 		// Yellow follows the same scheme as red, with its own counter.
 		if(other.CompareTag("yellow"))
 		{
-			patikra3 = patikra3 + 1;
-			if(patikra3 == 1)
+			yellowRevivals = yellowRevivals + 1;
+			if(yellowRevivals == 1)
 			{
 			yellow.GetComponent<ghostMove1>().enabled = true;
 			yellow2.GetComponent<ghostMove1>().enabled = true;
@@ -177,7 +177,7 @@ public class ghostBirth : MonoBehaviour
 			yellow2.GetComponent<Respawn>().enabled = false;
 			yellow3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra3 == 2)
+			if(yellowRevivals == 2)
 			{
 			yellow.GetComponent<ghostMove2>().enabled = true;
 			yellow2.GetComponent<ghostMove2>().enabled = true;
@@ -190,7 +190,7 @@ public class ghostBirth : MonoBehaviour
 			yellow2.GetComponent<Respawn>().enabled = false;
 			yellow3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra3 == 3)
+			if(yellowRevivals == 3)
 			{
 			yellow.GetComponent<ghostMove3>().enabled = true;
 			yellow2.GetComponent<ghostMove3>().enabled = true;
@@ -203,7 +203,7 @@ public class ghostBirth : MonoBehaviour
 			yellow2.GetComponent<Respawn>().enabled = false;
 			yellow3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra3 == 4)
+			if(yellowRevivals == 4)
 			{
 			yellow.GetComponent<ghostMove4>().enabled = true;
 			yellow2.GetComponent<ghostMove4>().enabled = true;
@@ -221,8 +221,8 @@ public class ghostBirth : MonoBehaviour
 		// Purple follows the same scheme, with its own counter.
 		if(other.CompareTag("purple"))
 		{
-			patikra4 = patikra4 + 1;
-			if(patikra4 == 1)
+			purpleRevivals = purpleRevivals + 1;
+			if(purpleRevivals == 1)
 			{
 			purple.GetComponent<ghostMove1>().enabled = true;
 			purple2.GetComponent<ghostMove1>().enabled = true;
@@ -235,7 +235,7 @@ public class ghostBirth : MonoBehaviour
 			purple2.GetComponent<Respawn>().enabled = false;
 			purple3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra4 == 2)
+			if(purpleRevivals == 2)
 			{
 			purple.GetComponent<ghostMove2>().enabled = true;
 			purple2.GetComponent<ghostMove2>().enabled = true;
@@ -248,7 +248,7 @@ public class ghostBirth : MonoBehaviour
 			purple2.GetComponent<Respawn>().enabled = false;
 			purple3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra4 == 3)
+			if(purpleRevivals == 3)
 			{
 			purple.GetComponent<ghostMove3>().enabled = true;
 			purple2.GetComponent<ghostMove3>().enabled = true;
@@ -261,7 +261,7 @@ public class ghostBirth : MonoBehaviour
 			purple2.GetComponent<Respawn>().enabled = false;
 			purple3.GetComponent<Respawn>().enabled = false;
 			}
-			if(patikra4 == 4)
+			if(purpleRevivals == 4)
 			{
 			purple.GetComponent<ghostMove4>().enabled = true;
 			purple2.GetComponent<ghostMove4>().enabled = true;
