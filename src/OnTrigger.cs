@@ -49,7 +49,7 @@ public class OnTrigger : MonoBehaviour {
                 // its one-second destroy delay.
                 pacman0.GetComponent<CircleCollider2D>().enabled = false;
                 Destroy(pacman0,1);
-                StartCoroutine(Test());
+                StartCoroutine(ShowPacman1());
                 
             }
             else if(Manager.lives == 2)
@@ -58,7 +58,7 @@ public class OnTrigger : MonoBehaviour {
                 Destroy(stuff2);
                 pacman1.GetComponent<CircleCollider2D>().enabled = false;
                 Destroy(pacman1, 1);
-                StartCoroutine(Test2());
+                StartCoroutine(ShowPacman2());
                
             }
             else if(Manager.lives == 1)
@@ -77,13 +77,13 @@ public class OnTrigger : MonoBehaviour {
     /// The next pacman appears two seconds after death, one second after the previous one is
     /// destroyed.
     /// </summary>
-    IEnumerator Test()
+    IEnumerator ShowPacman1()
     {
         yield return new WaitForSeconds(2f);
         pacman1.SetActive(true);
     }
 
-    IEnumerator Test2()
+    IEnumerator ShowPacman2()
     {
         yield return new WaitForSeconds(2f);
         pacman2.SetActive(true);

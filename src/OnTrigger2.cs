@@ -47,7 +47,7 @@ public class OnTrigger2 : MonoBehaviour {
                 // Disabling the collider first stops repeated triggers from the dying sprite.
                 pacman0.GetComponent<CircleCollider2D>().enabled = false;
                 Destroy(pacman0, 1);
-                StartCoroutine(Test());
+                StartCoroutine(ShowPacman1());
             }
             else if (Managerlvl2.lives2 == 2)
             {
@@ -55,7 +55,7 @@ public class OnTrigger2 : MonoBehaviour {
                 Destroy(stuff2);
                 pacman1.GetComponent<CircleCollider2D>().enabled = false;
                 Destroy(pacman1, 1);
-                StartCoroutine(Test2());
+                StartCoroutine(ShowPacman2());
                 
             }
             else if (Managerlvl2.lives2 == 1)
@@ -70,13 +70,13 @@ public class OnTrigger2 : MonoBehaviour {
         }
     }
 
-    IEnumerator Test()
+    IEnumerator ShowPacman1()
     {
         yield return new WaitForSeconds(2f);
         pacman1.SetActive(true);
     }
 
-    IEnumerator Test2()
+    IEnumerator ShowPacman2()
     {
         yield return new WaitForSeconds(2f);
         pacman2.SetActive(true);
